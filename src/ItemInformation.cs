@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class ItemInformation : MonoBehaviour
+{
+    public string itemName;
+    public int itemPrice;
+
+
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class OrderItem : MonoBehaviour
+{
+
+
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+
+    }
+}
