@@ -61,6 +61,7 @@ public class Customer : MonoBehaviour
         Tutorial.instance.offTutorial();
         transform.gameObject.SetActive(true);
         isCustomerWaiting = false;
+        isTimeOut = false;
         
 
         SoundManager._instance.customerComeSound(1f);
@@ -95,6 +96,7 @@ public class Customer : MonoBehaviour
 
         transform.gameObject.SetActive(true);
         isCustomerWaiting = false;
+        isTimeOut = false;
         SoundManager._instance.customerComeSound(1f);
 
 

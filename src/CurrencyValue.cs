@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CurrencyValue : MonoBehaviour
+{
+    public double currencyValue;
+}
