@@ -205,8 +205,8 @@ public static class Scenes
         Button[] settings =
         {
             MakeButton("Settings", menu.settingsButtons, menu.clickOnSettingsButton),
-            MakeButton("Sound", menu.settingsButtons, menu.clickOnToggleSound),
-            MakeButton("Music", menu.settingsButtons, menu.clickOnToggleMusic),
+            MakeButton("SoundButton", menu.settingsButtons, menu.clickOnToggleSound),
+            MakeButton("MusicButton", menu.settingsButtons, menu.clickOnToggleMusic),
             MakeButton("AboutUs", menu.settingsButtons, () => menu.clickOnAboutUsOrShop(aboutUs)),
             MakeButton("ShopButton", menu.settingsButtons, () => menu.clickOnAboutUsOrShop(shopObject)),
             MakeButton("Link", menu.settingsButtons, () => menu.clickOnLinkButtons("https://example.com/privacy-policy")),
