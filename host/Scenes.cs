@@ -175,7 +175,7 @@ public static class Scenes
                 level.unlockLevelImage = new Sprite("LevelOpen");
                 level.starParent = Make(button.name + "Stars", button.gameObject);
                 Make(button.name + "Lock", button.gameObject);
-                for (int s = 1; s <= 3; s++) MakeImage(button.name + "Star" + s, level.starParent, 0, 0, true, true);
+                for (int s = 1; s <= 3; s++) MakeImage(button.name + "Star" + s, level.starParent, 0, 0, true, true).sprite = new Sprite("StarEmpty");
                 level.text = MakeText(button.name + "Text", button.gameObject).gameObject;
                 level.text.AddComponent<Outline>();
                 level.glow = Make(button.name + "Glow", button.gameObject);

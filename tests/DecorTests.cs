@@ -4,18 +4,11 @@ using Xunit;
 
 public class DecorTests
 {
-    static Game Menu(int coins)
-    {
-        Game game = new Game();
-        PlayerPrefs.SetInt(GameConstants.totalCoins, coins);
-        return game.Load(0);
-    }
-
     // U1: an available lock shows its price; with enough coins OK unlocks it and takes the coins.
     [Fact]
     public void UnlockWithEnoughCoins()
     {
-        Game game = Menu(80);
+        Game game = Game.MainMenu(80);
         game.Do("click SofaLock", "wait 0.5");
         Assert.Contains("<color=yellow>50</color> coins. Do you want", Game.Text("UnlockPrice"));
         Assert.Equal(0, Time.timeScale);
@@ -30,7 +23,7 @@ public class DecorTests
     [Fact]
     public void UnlockWithTooFewCoins()
     {
-        Game game = Menu(10);
+        Game game = Game.MainMenu(10);
         game.Do("click LampLock", "wait 0.5");
         Assert.False(Game.Shown("UnlockHolder"));
         game.Do("click SofaLock", "wait 0.5", "click NotNow", "wait 0.5");
@@ -49,7 +42,7 @@ public class DecorTests
     [Fact]
     public void UnlockedDecorStaysUnlocked()
     {
-        Game game = Menu(80);
+        Game game = Game.MainMenu(80);
         game.Do("click SofaLock", "wait 0.5", "click Ok", "wait 1");
         game.Load(0);
         Assert.True(Game.Shown("Sofa"));
@@ -63,7 +56,7 @@ public class DecorTests
     [Fact]
     public void ThingsBecomeAvailableByLevel()
     {
-        Game game = Menu(500);
+        Game game = Game.MainMenu(500);
         Game.Get<UnlockingItemManager>("Decor").thingAvailableOfLevel(new[] { 1, 2 });
         Assert.Equal(1, PlayerPrefs.GetInt("LampLockItemAvailabletoUnlock"));
         Assert.False(Game.Get<Button>("Lamp").enabled);

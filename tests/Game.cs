@@ -34,6 +34,13 @@ public class Game
         return this;
     }
 
+    public static Game MainMenu(int coins)
+    {
+        Game game = new Game();
+        PlayerPrefs.SetInt(GameConstants.totalCoins, coins);
+        return game.Load(0);
+    }
+
     public void Do(params string[] commands)
     {
         foreach (string command in commands)

@@ -13,7 +13,7 @@ public class LevelTests
         PlayerPrefs.SetInt(GameConstants.levelStar + "001", 2);
         game.Load(0);
         game.Do("click Play", "click ShoppingMode");
-        Assert.Equal(new[] { "StarEarned", "StarEarned", "ShoppingLevel1Star3", "LevelComplete" },
+        Assert.Equal(new[] { "StarEarned", "StarEarned", "StarEmpty", "LevelComplete" },
             new[] { Game.Sprite("ShoppingLevel1Star1"), Game.Sprite("ShoppingLevel1Star2"), Game.Sprite("ShoppingLevel1Star3"), Game.Sprite("ShoppingLevel1Background") });
         Assert.Equal(new[] { "StarOpen", "LevelOpen" }, new[] { Game.Sprite("ShoppingLevel2Star1"), Game.Sprite("ShoppingLevel2Background") });
         Assert.True(Game.Get<Animation>("ShoppingLevel2").enabled);

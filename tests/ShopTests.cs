@@ -6,9 +6,7 @@ public class ShopTests
 {
     static Game OpenShop(int coins)
     {
-        Game game = new Game();
-        PlayerPrefs.SetInt(GameConstants.totalCoins, coins);
-        game.Load(0);
+        Game game = Game.MainMenu(coins);
         game.Do("click Settings", "click ShopButton", "wait 0.5");
         return game;
     }
