@@ -25,10 +25,7 @@ namespace UnityEngine.UI
         public Color effectColor;
     }
 
-    public class Scrollbar : Behaviour
-    {
-        public float value;
-    }
+    public class Scrollbar : Behaviour { }
 
     public class Button : MonoBehaviour, IPointerClickHandler
     {
