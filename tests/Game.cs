@@ -104,11 +104,11 @@ public class Game
             Do("click =", "click " + item.name);
             Wait(2.5f);
         }
-        Do("click =");
     }
 
     public void GiveChange()
     {
+        if (SMPOSMachine.Instance.canPressTotal) Do("click =");
         while (CurrencyManager._instance.getReturnCash() > 0)
         {
             Do(CurrencyManager._instance.getReturnCash() >= 5 ? "click Note5" : "click Note1");

@@ -49,6 +49,7 @@ public class GameplayTests
         int price = item.GetComponent<Item>().priceOfItem;
         Assert.Equal(price.ToString(), item.transform.GetChild(0).GetComponent<UnityEngine.UI.Text>().text);
         Assert.Contains("Enter Price of Item", Game.Text("POSScreen"));
+        Assert.NotEqual("Belt", Game.Sprite("Belt"));
         game.Do("click 0", "click =");
         Assert.Equal("Wrong Price", Game.Text("POSScreen"));
         game.Do("click " + item.name);
@@ -60,7 +61,7 @@ public class GameplayTests
         Assert.Equal("Bag", item.transform.parent.name);
     }
 
-    // G5: = shows the total, the customer pays, a note worth more than the change is ignored; change given, the reward is paid and the next customer comes.
+    // G5: the hand points at =; = shows the total, the customer pays, a note worth more than the change is ignored; change given, the reward is paid and the next customer comes.
     [Fact]
     public void PaymentAndChange()
     {
@@ -68,6 +69,9 @@ public class GameplayTests
         game.StartLevel("ShoppingLevel1");
         game.CollectItems();
         game.RingUp();
+        Assert.Equal(Game.Find("=").transform.position, Game.Find("Hand").transform.position);
+        game.Do("click =");
+        Assert.False(Game.Shown("Hand"));
         int total = SMPOSMachine.Instance.totalPriceOfItem;
         Assert.Equal("Total " + total, Game.Text("POSScreen"));
         Assert.Equal(((total + 9) / 10 * 10 - total).ToString(), Game.Text("Change"));
