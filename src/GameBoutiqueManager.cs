@@ -31,10 +31,11 @@ public class GameBoutiqueManager : MonoBehaviour
     {
         categoryNumber = PlayerPrefs.GetInt(GameConstants.categoryNumber, 0);
         modeNumber = PlayerPrefs.GetInt(GameConstants.modeNumber, 0);
-        levelNumber = PlayerPrefs.GetInt(GameConstants.levelNumber + categoryNumber.ToString() + modeNumber.ToString(), 0);
-        timeOfCustomer = PlayerPrefs.GetInt(GameConstants.selectedLevelTimeOfCustomer + categoryNumber.ToString() + modeNumber.ToString(), 0);
-        targetCustomers = PlayerPrefs.GetInt(GameConstants.selectedLevelTargetCustomers + categoryNumber.ToString() + modeNumber.ToString(), 0);
-        totalCustomers = PlayerPrefs.GetInt(GameConstants.selectedLevelTotalCustomers + categoryNumber.ToString() + modeNumber.ToString(), 0);
+        string levelKey = categoryNumber.ToString() + modeNumber.ToString();
+        levelNumber = PlayerPrefs.GetInt(GameConstants.levelNumber + levelKey, 0);
+        timeOfCustomer = PlayerPrefs.GetInt(GameConstants.selectedLevelTimeOfCustomer + levelKey, 0);
+        targetCustomers = PlayerPrefs.GetInt(GameConstants.selectedLevelTargetCustomers + levelKey, 0);
+        totalCustomers = PlayerPrefs.GetInt(GameConstants.selectedLevelTotalCustomers + levelKey, 0);
         coinsText.text = PlayerPrefs.GetInt(GameConstants.totalCoins, 0).ToString();
 
         Shelf.onMachineClicked += moveCustomerTowardsItem;
