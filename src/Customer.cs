@@ -62,6 +62,7 @@ public class Customer : MonoBehaviour
         transform.gameObject.SetActive(true);
         isCustomerWaiting = false;
         isTimeOut = false;
+        sourceIndex = 0;
         
 
         SoundManager._instance.customerComeSound(1f);

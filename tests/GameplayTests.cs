@@ -86,7 +86,7 @@ public class GameplayTests
     }
 
     // G6, issue 5: a customer out of patience at the desk is angry and leaves, the desk is cleared and the next one comes;
-    // the object comes again as customer 5 and is served. Served below the target, the level fails: nothing saved.
+    // the object comes again as customer 5, walks from node 0 (issue 10), and is served. Served below the target, the level fails: nothing saved.
     [Fact]
     public void PatienceRunsOutThenTheSameCustomerIsServedLater()
     {
@@ -103,6 +103,9 @@ public class GameplayTests
         Assert.Equal(1, Game.Manager.customerNumber);
         game.Wait(3 * 48);
         Assert.Same(first, Game.Current);
+        game.Wait(3);
+        game.Do("click Milk");
+        Assert.Equal(new[] { 1 }, first.shortestPathList);
         game.CollectItems();
         game.RingUp();
         game.GiveChange();
