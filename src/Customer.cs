@@ -467,6 +467,7 @@ public class Customer : MonoBehaviour
             }
           
             commonthingOnCustomerSend();
+            return;
         }
         playerAnimation.enabled = true;
 
@@ -524,6 +525,7 @@ public class Customer : MonoBehaviour
         if (!isTimeOut && !isCustomerWaiting)
         {
             LeanTween.cancel(transform.gameObject);
+            shortestPathList.Clear();
 
             if (sourceIndex != destinitionIndex)
             {

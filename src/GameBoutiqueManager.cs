@@ -162,6 +162,7 @@ public class GameBoutiqueManager : MonoBehaviour
         }
         cashCounter.items.Clear();
         SMPOSMachine.Instance.resetCalculator();
+        CurrencyManager._instance.drawer.SetActive(false);
     }
 
     public void customerSevedSendNextCustomer()

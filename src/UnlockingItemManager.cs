@@ -82,7 +82,7 @@ public class UnlockingItemManager : MonoBehaviour {
 
     void popOutDialogue()
     {
-
+        LeanTween.cancel(unlockItemDialogue);
         Time.timeScale=1;
         SoundManager._instance.buttonSound(1);
         SoundManager._instance.popUpSound(1);

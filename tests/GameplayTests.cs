@@ -20,11 +20,15 @@ public class GameplayTests
     }
 
     // G2: a wanted item goes into the trolley and leaves the bubble; an unwanted one is thrown away.
+    // Issue 14: tapping the node the customer is walking to makes it the whole path.
     [Fact]
     public void TappedItemsGoIntoTheTrolleyOrAway()
     {
         Game game = new Game();
         game.StartLevel("ShoppingLevel1");
+        game.Wait(3);
+        game.Do("click Bread", "wait 0.2", "click Milk");
+        Assert.Equal(new[] { 1 }, Game.Current.shortestPathList);
         game.Wait(3);
         string wanted = game.Wanted()[0];
         string unwanted = Game.Manager.shelfItems.Select(i => i.name).First(n => !game.Wanted().Contains(n));
@@ -117,16 +121,23 @@ public class GameplayTests
     }
 
     // G7: direct mode: the customer comes straight to the desk with the items on the belt.
+    // Issue 14: patience running out while the change is given closes the drawer with its notes.
     [Fact]
     public void DirectModeCustomerComesToTheDesk()
     {
-        Game game = new Game();
+        Game game = new Game(1);
         game.StartLevel("DirectLevel1", "DirectMode");
         game.Wait(5);
         Assert.NotNull(SMPOSMachine.Instance.itemOnCalculator);
         game.RingUp();
         game.GiveChange();
         Assert.Equal(1, Game.Manager.servedCustomers);
+        game.Wait(5);
+        game.RingUp();
+        game.Do("click =");
+        Assert.True(Game.Shown("Drawer"));
+        while (!Game.Current.isTimeOut) game.Wait(1);
+        Assert.False(Game.Shown("Drawer"));
     }
 
     // G8: every customer served: three stars saved, the next level opened, back on the level screen which shows it.
