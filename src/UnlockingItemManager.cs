@@ -45,7 +45,7 @@ public class UnlockingItemManager : MonoBehaviour {
     public void clickOnOkButton()
     {
         
-        if(okStatus==1)
+        if(okStatus==1 && itemPrice<=totalCoins)
         {
             for (int i = 0; i < objectsToUnlock.Length; i++)
             {

@@ -19,7 +19,7 @@ public class DecorTests
         Assert.Contains("[Sound] itemUnlock", game.Said());
     }
 
-    // U1: too few coins: OK opens the shop, whose cross closes it; Not now closes, also before the dialogue is in (issue 14); a lock not yet available ignores the tap.
+    // U1: too few coins: OK opens the shop, whose cross closes it; Not now closes, also before the dialogue is in, and an OK tapped while it slides out buys nothing (issue 14); a lock not yet available ignores the tap.
     [Fact]
     public void UnlockWithTooFewCoins()
     {
@@ -28,7 +28,7 @@ public class DecorTests
         Assert.False(Game.Shown("UnlockHolder"));
         game.Do("click SofaLock", "wait 0.5", "click NotNow", "wait 0.5");
         Assert.False(Game.Shown("UnlockHolder"));
-        game.Do("click SofaLock", "click NotNow", "wait 0.5");
+        game.Do("click SofaLock", "click NotNow", "click Ok", "wait 0.5");
         Assert.Equal(1, Time.timeScale);
         Assert.False(Game.Shown("UnlockHolder"));
         game.Do("click SofaLock", "wait 0.5");
