@@ -623,12 +623,12 @@ public class Customer : MonoBehaviour
 
     public void changeIdleAnimationOfPlayer()
     {
-        if (playerAnimation.GetInteger(GameConstants.stateOfPlayer) == 2)
+        if (playerAnimation.GetInteger(GameConstants.stateOfPlayer) == GameConstants.Left)
         {
 
             playerAnimation.SetInteger(GameConstants.stateOfPlayer, GameConstants.IdleLeft);
         }
-        else if (playerAnimation.GetInteger(GameConstants.stateOfPlayer) == 3)
+        else if (playerAnimation.GetInteger(GameConstants.stateOfPlayer) == GameConstants.Right)
         {
             playerAnimation.SetInteger(GameConstants.stateOfPlayer, GameConstants.IdleRight);
 
