@@ -19,7 +19,7 @@ public class DecorTests
         Assert.Contains("[Sound] itemUnlock", game.Said());
     }
 
-    // U1: too few coins: OK opens the shop, whose cross closes it; Not now closes, also before the dialogue is in, and an OK tapped while it slides out buys nothing (issue 14); a lock not yet available ignores the tap.
+    // U1: too few coins: OK opens the shop, whose cross closes it; Not now closes, also before the dialogue is in, and an OK tapped while it slides out buys nothing; a lock not yet available ignores the tap.
     [Fact]
     public void UnlockWithTooFewCoins()
     {

@@ -20,7 +20,7 @@ public class GameplayTests
     }
 
     // G2: a wanted item goes into the trolley and leaves the bubble; an unwanted one is thrown away.
-    // Issue 14: tapping the node the customer is walking to makes it the whole path.
+    // Tapping the node the customer is walking to makes it the whole path.
     [Fact]
     public void TappedItemsGoIntoTheTrolleyOrAway()
     {
@@ -89,8 +89,8 @@ public class GameplayTests
         Assert.True(Game.Current.gameObject.activeSelf);
     }
 
-    // G6, issue 5: a customer out of patience at the desk is angry and leaves, the desk is cleared and the next one comes;
-    // the object comes again as customer 5, walks from node 0 (issue 10), and is served. Served below the target, the level fails: nothing saved.
+    // G6: a customer out of patience at the desk is angry and leaves, the desk is cleared and the next one comes;
+    // the object comes again as customer 5, walks from node 0, and is served. Served below the target, the level fails: nothing saved.
     [Fact]
     public void PatienceRunsOutThenTheSameCustomerIsServedLater()
     {
@@ -121,7 +121,7 @@ public class GameplayTests
     }
 
     // G7: direct mode: the customer comes straight to the desk with the items on the belt.
-    // Issue 14: patience running out while the change is given closes the drawer with its notes.
+    // Patience running out while the change is given closes the drawer with its notes.
     [Fact]
     public void DirectModeCustomerComesToTheDesk()
     {
